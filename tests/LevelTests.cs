@@ -10,27 +10,14 @@ public class LevelTests
 	[Fact]
 	public void AntiRollBarSharesTheCompressionDifference()
 	{
-		PlayerLoop.objects.Clear();
-		new GameObject("ground").AddComponent<Collider>().size = new Vector3(10, 1, 10);
-		GameObject body = new GameObject("body");
-		body.transform.localPosition = new Vector3(0, 1, 0);
-		body.AddComponent<Rigidbody>().isKinematic = true;
-		AntiRollBar bar = body.AddComponent<AntiRollBar>();
-		bar.wheel1 = Wheel(body, -0.3f);
-		bar.wheel2 = Wheel(body, -0.1f);
-		PlayerLoop.Frame();
-		PlayerLoop.Frame();
-		Assert.Equal(0.6f, bar.wheel1.compression, 3);
-		Assert.Equal(0.2f, bar.wheel2.compression, 3);
-		Assert.Equal(4000f, bar.wheel1.suspensionForceInput, 0);
-		Assert.Equal(-4000f, bar.wheel2.suspensionForceInput, 0);
-	}
-
-	static Wheel Wheel(GameObject body, float y)
-	{
-		GameObject wheel = new GameObject("wheel");
-		wheel.transform.SetParent(body.transform);
-		wheel.transform.localPosition = new Vector3(0, y, 0);
-		return wheel.AddComponent<Wheel>();
+		Game.Start();
+		Game.Enter(Game.Single, Game.Level1);
+		Wheel wheel1 = Game.Get("wheel1").GetComponent<Wheel>();
+		Wheel wheel2 = Game.Get("wheel2").GetComponent<Wheel>();
+		float difference = wheel1.compression - wheel2.compression;
+		Game.Do("frames 1");
+		Assert.True(difference > 0.3f);
+		Assert.Equal(difference * 10000f, wheel1.suspensionForceInput, 1);
+		Assert.Equal(-wheel1.suspensionForceInput, wheel2.suspensionForceInput);
 	}
 }
