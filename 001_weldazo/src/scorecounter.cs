@@ -55,13 +55,13 @@ public class scorecounter : MonoBehaviour {
 			counter2+=50;
 		}
 		
-		// first is set only when tap.tappeditem is a multiple of 50. Once set, all five flags
-		// cascade in the same frame.
+		// first is set only when tap.tappeditem is a multiple of 50. Once set, the one star flag
+		// that the run earned (tap.star2 to tap.star5) follows in the same frame.
 		if(counter2==plus) first=true;
-		if(first==true) second=true;
-		if(second==true) third=true;
-		if(third==true) fourth=true;
-		if(fourth==true) fifth=true;
+		if(first==true && tap.star2) second=true;
+		if(first==true && tap.star3) third=true;
+		if(first==true && tap.star4) fourth=true;
+		if(first==true && tap.star5) fifth=true;
 		
 	}
 	void OnGUI()

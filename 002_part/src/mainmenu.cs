@@ -196,7 +196,7 @@ public class mainmenu : MonoBehaviour {
 			GetComponent<AudioSource>().Stop();
 		}
 
-		PlayerPrefs.SetString ("Empty", "True");
+		PlayerPrefs.SetString ("GameMode", "True");
 		PlayerPrefs.Save ();
 
 		// Dual mode is the default only on the first run of a device with a gyroscope. On every
@@ -638,6 +638,14 @@ public class mainmenu : MonoBehaviour {
 			GUI.DrawTexture (new Rect(0, 0,   Screen.width, Screen.height), backgroundimage);
 			GUI.DrawTexture (new Rect(Screen.width * 0.3f , Screen.height * 0.89f ,  Screen.width * 0.2f, Screen.width * 0.2f * 61 / 322), reloading);
 			GUI.DrawTexture (new Rect(Screen.width * 0.105f, Screen.height *0.1f,   Screen.width * 0.8f, Screen.height * 0.3f * 1106 / 470), level4);
+		}
+
+		if (levtex5) {
+			
+			selectionscreen = false;
+			GUI.DrawTexture (new Rect(0, 0,   Screen.width, Screen.height), backgroundimage);
+			GUI.DrawTexture (new Rect(Screen.width * 0.3f , Screen.height * 0.89f ,  Screen.width * 0.2f, Screen.width * 0.2f * 61 / 322), reloading);
+			GUI.DrawTexture (new Rect(Screen.width * 0.105f, Screen.height *0.1f,   Screen.width * 0.8f, Screen.height * 0.3f * 1106 / 470), level5);
 		}
 	
 	
