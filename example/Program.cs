@@ -45,7 +45,8 @@ public static class Program
 	{
 		string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0) return;
-		string rest = string.Join(" ", words.Skip(1));
+		// A name keeps its spaces: "wagen  1" has two.
+		string rest = line.Trim().Substring(words[0].Length).Trim();
 		switch (words[0]) {
 		case "wait": PlayerLoop.Run(Number(words[1])); break;
 		case "frames": PlayerLoop.Run(Number(words[1]) * PlayerLoop.frameTime); break;
@@ -54,8 +55,8 @@ public static class Program
 		case "key": Input.Press(Enum.Parse<KeyCode>(words[1])); PlayerLoop.Frame(); break;
 		case "axis": Input.axis = Number(words[1]); break;
 		case "tilt": Input.tilt = new Vector3(Number(words[1]), 0, 0); break;
-		case "move": Named(words).transform.position = Point(words); PlayerLoop.Frame(); break;
-		case "push": Named(words).GetComponent<Rigidbody>().velocity = Point(words); PlayerLoop.Frame(); break;
+		case "move": Named(rest).transform.position = Point(words); PlayerLoop.Frame(); break;
+		case "push": Named(rest).GetComponent<Rigidbody>().velocity = Point(words); PlayerLoop.Frame(); break;
 		case "screen": Print(); break;
 		case "show": Show(Find(rest)); break;
 		case "prefs": foreach (string p in PlayerPrefs.Lines()) Console.WriteLine(p); break;
@@ -70,9 +71,10 @@ public static class Program
 	}
 
 	// move and push: the name may hold spaces, the last three words are x, y and z.
-	static GameObject Named(string[] words)
+	static GameObject Named(string rest)
 	{
-		return Find(string.Join(" ", words.Skip(1).Take(words.Length - 4)));
+		for (int i = 0; i < 3; i++) rest = rest.Substring(0, rest.TrimEnd().LastIndexOf(' '));
+		return Find(rest.TrimEnd());
 	}
 
 	static Vector3 Point(string[] words)
