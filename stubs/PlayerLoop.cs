@@ -28,6 +28,9 @@ namespace UnityEngine
 		static int pendingLevel = -1;
 		internal static AsyncOperation loading;
 		static float fixedTime;
+		static double scaledTime;
+		// What falls due within a frame's rounding is due now.
+		const float rounding = 0.0001f;
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
 		public static void AddScene(string name, Action build)
@@ -57,7 +60,8 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			Time.deltaTime = frameTime * Time.timeScale;
-			Time.time += Time.deltaTime;
+			scaledTime += Time.deltaTime;
+			Time.time = (float)scaledTime;
 			StartComponents();
 			for (fixedTime += Time.deltaTime; fixedTime >= frameTime * 0.999f; fixedTime -= frameTime) {
 				Time.deltaTime = frameTime;
@@ -67,7 +71,7 @@ namespace UnityEngine
 				StartComponents();
 			}
 			Call("Update");
-			foreach (Invocation due in invokes.Where(i => i.time <= Time.time).ToList()) {
+			foreach (Invocation due in invokes.Where(i => i.time <= Time.time + rounding).ToList()) {
 				invokes.Remove(due);
 				if (!due.target.destroyed) Send(due.target, due.method);
 			}
@@ -133,7 +137,7 @@ namespace UnityEngine
 
 		static void EndFrame()
 		{
-			foreach (KeyValuePair<Object, float> due in destroys.Where(d => d.Value <= Time.time).ToList()) {
+			foreach (KeyValuePair<Object, float> due in destroys.Where(d => d.Value <= Time.time + rounding).ToList()) {
 				destroys.Remove(due);
 				if (due.Key is GameObject) {
 					Remove((GameObject)due.Key);
