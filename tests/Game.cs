@@ -1,9 +1,11 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using Xunit;
 
 // Starts the game through the start as a fresh process would, and plays a player's commands.
 static class Game
@@ -27,12 +29,34 @@ static class Game
 	public static void Do(params string[] commands)
 	{
 		foreach (string command in commands) Program.Command(command);
+		Assert.DoesNotContain(PlayerLoop.log, line => line.StartsWith("Exception"));
 	}
 
 	// From the title into a level, in single or dual mode.
 	public static void Enter(string mode, string level)
 	{
 		Do(Play, mode, Next, level, "frames 5");
+	}
+
+	// A touch where the balloon shows in the main camera, as a player aims it.
+	public static void Touch(string name, int taps = 1)
+	{
+		Vector3 p = Camera.main.WorldToScreenPoint(Get(name).transform.position);
+		Do(string.Format(CultureInfo.InvariantCulture, "touch {0} {1} {2}", p.x, p.y, taps));
+	}
+
+	// Pops n of the active pack's balloons that one tap pops.
+	public static void Pop(int n)
+	{
+		string[] single = { "blue", "white", "yellow", "green" };
+		foreach (GameObject balloon in PlayerLoop.objects.Where(o => o.activeInHierarchy && single.Contains(o.tag)).Take(n).ToList()) Touch(balloon.name);
+	}
+
+	// The rider reaches the finish with this many pops.
+	public static void Finish(int count)
+	{
+		tap.count = count;
+		Do("move loopingbahn_zug1 0 0 60");
 	}
 
 	public static GameObject Get(string name)
