@@ -5,7 +5,7 @@ using UnityEngine;
 
 public static class Scenes
 {
-	public static readonly string[] colours = { "blue", "white", "yellow", "green", "red" };
+	static readonly string[] colours = { "blue", "white", "yellow", "green", "red" };
 	static GUISkin skin;
 
 	public static void Register()
@@ -58,6 +58,7 @@ public static class Scenes
 		mainCamera.AddComponent<Camera>();
 
 		GameObject effect = Make("effect", null, 0, 1.5f, 3);
+		GameObject black = Make("black effect", prefabs.transform, 0, 0, 0);
 		foreach (tap t in new[] { cam2.GetComponent<tap>(), rider.GetComponent<tap>() }) {
 			t.effect = effect;
 			t.prefebblue = Make("blue effect", prefabs.transform, 0, 0, 0);
@@ -65,7 +66,7 @@ public static class Scenes
 			t.prefebyellow = Make("yellow effect", prefabs.transform, 0, 0, 0);
 			t.prefebgreen = Make("green effect", prefabs.transform, 0, 0, 0);
 			t.prefebred = Make("red effect", prefabs.transform, 0, 0, 0);
-			t.prefebblack = Make("black effect", prefabs.transform, 0, 0, 0);
+			t.prefebblack = black;
 		}
 
 		GameObject gui = Make("SimpleGUI", null, 0, 0, 0);
@@ -85,9 +86,9 @@ public static class Scenes
 		preferences.cam1 = camera1;
 		preferences.cam2 = cam2;
 		preferences.cam3 = mainCamera;
-		preferences.Level1pack = Pack(1, 39, prefabs);
-		preferences.Level2pack = Pack(2, 64, prefabs);
-		preferences.Level3pack = Pack(3, 80, prefabs);
+		preferences.Level1pack = Pack(1, 39, black);
+		preferences.Level2pack = Pack(2, 64, black);
+		preferences.Level3pack = Pack(3, 80, black);
 
 		// Along the track, in the order the train meets them.
 		Trigger("sound1", "sound1", 14);
@@ -124,7 +125,7 @@ public static class Scenes
 	// The row in the wagon's path rises once the wagon hits it (balloonmovement), and the last
 	// balloon is black. A balloon under an Avoid obstacle rises by itself (move) into it
 	// (instantiation).
-	static GameObject Pack(int mission, int coloured, GameObject prefabs)
+	static GameObject Pack(int mission, int coloured, GameObject black)
 	{
 		GameObject pack = Make("Level" + mission + "pack", null, 0, 0, 0);
 		GameObject row = null;
@@ -138,7 +139,7 @@ public static class Scenes
 		GameObject blue = Balloon("rising blue", "blue", rising.transform, 0, 0, 0);
 		blue.AddComponent<Rigidbody>().isKinematic = true;
 		Add<move>(blue);
-		Add<instantiation>(blue).prefebblack = Make("black effect", prefabs.transform, 0, 0, 0);
+		Add<instantiation>(blue).prefebblack = black;
 		Box(Make("obstacle", pack.transform, 8, 4, 20, "Avoid"), 1, 1, 1);
 		return pack;
 	}

@@ -100,7 +100,6 @@ namespace UnityEngine
 
 		public static void StartActivityIndicator()
 		{
-			Debug.Log("Handheld.StartActivityIndicator");
 		}
 	}
 
