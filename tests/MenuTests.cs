@@ -91,13 +91,18 @@ public class MenuTests
 		Assert.True(Game.Drawn("button style15"));
 	}
 
-	// A later start finds DualMode stored and selects single mode again.
+	// Dual is the default on the first run; a later start keeps the stored choice.
 	[Fact]
-	public void DualModeIsTheDefaultOnlyOnTheFirstRun()
+	public void LaterStartsKeepTheStoredMode()
 	{
 		Game.Start();
+		string file = Game.prefs;
 		Assert.Equal("True", PlayerPrefs.GetString("DualMode"));
-		Game.Start("--prefs", Game.prefs);
+		Game.Start("--prefs", file);
+		Assert.Equal("True", PlayerPrefs.GetString("DualMode"));
+		Assert.True(Menu().dual);
+		Game.Do(Game.Play, Game.Single);
+		Game.Start("--prefs", file);
 		Assert.Equal("False", PlayerPrefs.GetString("DualMode"));
 		Assert.True(Menu().single);
 	}

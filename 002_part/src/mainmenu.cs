@@ -199,10 +199,9 @@ public class mainmenu : MonoBehaviour {
 		PlayerPrefs.SetString ("GameMode", "True");
 		PlayerPrefs.Save ();
 
-		// Dual mode is the default only on the first run of a device with a gyroscope. On every
-		// later start HasKey is true, so the stored choice is overwritten with "False" and single
-		// mode is selected again.
-		if (!PlayerPrefs.HasKey ("DualMode") && SystemInfo.supportsGyroscope) {
+		// Dual mode is the default on the first run of a device with a gyroscope. On a later start
+		// a stored "True" stays on such a device; anything else selects single mode.
+		if ((!PlayerPrefs.HasKey ("DualMode") || PlayerPrefs.GetString ("DualMode") == "True") && SystemInfo.supportsGyroscope) {
 				PlayerPrefs.SetString ("DualMode", "True");
 				PlayerPrefs.Save ();
 				dual = true;
