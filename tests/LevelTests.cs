@@ -36,7 +36,7 @@ public class LevelTests
 		Assert.True(Active("Level3pack") && !Active("Level1pack") && !Active("Level2pack"));
 	}
 
-	// L2: music and volume follow SoundOn; a crowd trigger loops its clip.
+	// L2: music and volume follow SoundOn, through a pause too; a crowd trigger loops its clip.
 	[Fact]
 	public void MusicAndCrowdFollowSoundOn()
 	{
@@ -52,6 +52,10 @@ public class LevelTests
 		Game.Do(Game.Sound);
 		Game.Enter(Game.Single, Game.Level1);
 		Assert.False(Game.Get("SimpleGUI").GetComponent<AudioSource>().isPlaying);
+		Assert.Equal(0f, AudioListener.volume);
+		Game.Do(Game.Pause, Game.Resume, "frames 1");
+		Assert.Equal(0f, AudioListener.volume);
+		Game.Do("key Escape", "key Escape", "frames 1");
 		Assert.Equal(0f, AudioListener.volume);
 		Game.Do("move loopingbahn_zug1 0 0 15");
 		Assert.Null(Game.Get("wagen  1").GetComponent<AudioSource>().clip);
@@ -130,15 +134,16 @@ public class LevelTests
 		Assert.True(tap.star2 && SimpleGUI.levelcomplete);
 	}
 
-	// The lowest count of each star, and too few pops, for each mission.
+	// The lowest count of each star, too few pops, and every balloon popped, for each mission.
 	[Fact]
 	public void RatingEdgesOfEachMission()
 	{
-		int[][] edges = { new[] { 23, 24, 29, 32, 36 }, new[] { 38, 39, 45, 53, 58 }, new[] { 47, 48, 56, 64, 72 } };
+		int[][] edges = { new[] { 23, 24, 29, 32, 36, 40 }, new[] { 38, 39, 45, 53, 58, 65 }, new[] { 47, 48, 56, 64, 72, 81 } };
 		for (int mission = 1; mission <= 3; mission++) {
-			for (int star = 1; star <= 5; star++) {
+			for (int edge = 1; edge <= 6; edge++) {
+				int star = System.Math.Min(edge, 5);
 				Mission(mission, Game.Single);
-				Game.Finish(edges[mission - 1][star - 1]);
+				Game.Finish(edges[mission - 1][edge - 1]);
 				bool[] stars = { tap.star1, tap.star2, tap.star3, tap.star4, tap.star5 };
 				Assert.Equal(star, System.Array.IndexOf(stars, true) + 1);
 				Assert.Equal(1, stars.Count(s => s));
@@ -373,13 +378,17 @@ public class LevelTests
 		Assert.Contains("Main Camera solid", PlayerLoop.renders);
 	}
 
-	// L18: quadratic drag against the body's velocity.
+	// L18: quadratic drag against the body's velocity, once a physics step, none while paused.
 	[Fact]
 	public void DragOpposesTheVelocity()
 	{
 		Mission(1, Game.Single);
-		Game.Do("push body 0 0 10", "frames 1");
-		Assert.Equal(10f - 2f * 0.5f * 100f / 1000f * 0.02f, Game.Get("body").GetComponent<Rigidbody>().velocity.z, 4);
+		Rigidbody body = Game.Get("body").GetComponent<Rigidbody>();
+		float step = 2f * 0.5f * 100f / 1000f * 0.02f;
+		Game.Do("push body 0 0 10");
+		Assert.Equal(10f - step, body.velocity.z, 4);
+		Game.Do("key Escape", "frames 50", "key Escape", "frames 1");
+		Assert.Equal(10f - 3 * step, body.velocity.z, 3);
 	}
 
 	// L19: the compression difference times the coefficient goes to the wheels, opposite signs.

@@ -4,7 +4,7 @@ public class AerodynamicResistance : MonoBehaviour
 {
 	public Vector3 coefficients = new Vector3(3.0f, 4.0f, 0.5f);
 
-	void Update()
+	void FixedUpdate()
 	{
 		Vector3 localVelocity = transform.InverseTransformDirection(GetComponent<Rigidbody>().velocity);
 		Vector3 v = new Vector3(Mathf.Abs(localVelocity.x), Mathf.Abs(localVelocity.y), Mathf.Abs(localVelocity.z));

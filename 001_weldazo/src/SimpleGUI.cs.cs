@@ -167,7 +167,9 @@ public class SimpleGUI : MonoBehaviour
 				}
 			MouseLock.pause = false;
 			Time.timeScale = 1;
+			if(PlayerPrefs.GetString("SoundOn")=="True"){
 			AudioListener.volume = 1;
+			}
 
 			}
 		}
@@ -280,9 +282,7 @@ public class SimpleGUI : MonoBehaviour
 				}
 				if(PlayerPrefs.GetString("SoundOn")=="False"){
 					GetComponent<AudioSource>().Stop();
-					// On resume the listener volume is 1 in both sound settings. In the "False"
-					// case only the AudioSource is stopped.
-					AudioListener.volume = 1;
+					AudioListener.volume = 0;
 				}
 				
 				Time.timeScale = 1;
@@ -336,7 +336,7 @@ public class SimpleGUI : MonoBehaviour
 			}
 			else if (PlayerPrefs.GetInt("Mission") == 2){
 				if(tiphint){
-					tips = UnityEngine.Random.Range(0,1);
+					tips = UnityEngine.Random.Range(0,2);
 					tiphint = false;
 				}
 				if(tips == 0){
@@ -350,7 +350,7 @@ public class SimpleGUI : MonoBehaviour
 			}
 			else if (PlayerPrefs.GetInt("Mission") == 3){
 				if(tiphint){
-					tips = UnityEngine.Random.Range(0,1);
+					tips = UnityEngine.Random.Range(0,2);
 					tiphint = false;
 				}
 				if(tips == 0){
@@ -709,7 +709,7 @@ public class SimpleGUI : MonoBehaviour
 					}
 					if(PlayerPrefs.GetString("SoundOn")=="False"){
 						GetComponent<AudioSource>().Stop();
-						AudioListener.volume = 1;
+						AudioListener.volume = 0;
 					}
 					Time.timeScale = 1;
 

@@ -105,6 +105,7 @@ public class tap : MonoBehaviour {
 						GetComponent<AudioSource>().PlayOneShot(ballonpop2,15.0f);
 					}
 					whiteeffect = (GameObject)Instantiate (prefebwhite,hit.point,transform.rotation);
+					Destroy(whiteeffect,1.2f);
 					count++;
 					Destroy(hit.collider.gameObject);
 					Invoke ("scoring",0.5f);
@@ -116,6 +117,7 @@ public class tap : MonoBehaviour {
 						GetComponent<AudioSource>().PlayOneShot(ballonpop3,15.0f);
 					}
 					yelloweffect = (GameObject)Instantiate (prefebyellow,hit.point,transform.rotation);
+					Destroy(yelloweffect,1.2f);
 					count++;
 					Destroy(hit.collider.gameObject);
 					Invoke ("scoring",0.5f);
@@ -127,6 +129,7 @@ public class tap : MonoBehaviour {
 						GetComponent<AudioSource>().PlayOneShot(ballonpop1,15.0f);
 					}
 					greeneffect = (GameObject)Instantiate (prefebgreen,hit.point,transform.rotation);
+					Destroy(greeneffect,1.2f);
 					count++;
 					Destroy(hit.collider.gameObject);
 					Invoke ("scoring",0.5f);
@@ -151,6 +154,7 @@ public class tap : MonoBehaviour {
 						GetComponent<AudioSource>().PlayOneShot(ballonpop3,15.0f);
 					}
 					redeffect = (GameObject)Instantiate (prefebred,hit.point,transform.rotation);
+					Destroy(redeffect,1.2f);
 					count++;
 					Destroy(hit.collider.gameObject);
 					Invoke ("scoring",0.5f);
@@ -187,6 +191,7 @@ public class tap : MonoBehaviour {
 								GetComponent<AudioSource>().PlayOneShot(ballonpop2,15.0f);
 							}
 							whiteeffect = (GameObject)Instantiate (prefebwhite,hit.point,transform.rotation);
+							Destroy(whiteeffect,1.2f);
 							count++;
 							Destroy(hit.collider.gameObject);
 							Invoke ("scoring",0.5f);
@@ -198,6 +203,7 @@ public class tap : MonoBehaviour {
 								GetComponent<AudioSource>().PlayOneShot(ballonpop3,15.0f);
 							}
 							yelloweffect = (GameObject)Instantiate (prefebyellow,hit.point,transform.rotation);
+							Destroy(yelloweffect,1.2f);
 							count++;
 							Destroy(hit.collider.gameObject);
 							Invoke ("scoring",0.5f);
@@ -209,6 +215,7 @@ public class tap : MonoBehaviour {
 								GetComponent<AudioSource>().PlayOneShot(ballonpop1,15.0f);
 							}
 							greeneffect = (GameObject)Instantiate (prefebgreen,hit.point,transform.rotation);
+							Destroy(greeneffect,1.2f);
 							count++;
 							Destroy(hit.collider.gameObject);
 							Invoke ("scoring",0.5f);
@@ -232,6 +239,7 @@ public class tap : MonoBehaviour {
 							GetComponent<AudioSource>().PlayOneShot(ballonpop1,15.0f);
 						}
 						redeffect = (GameObject)Instantiate (prefebred,hit.point,transform.rotation);
+						Destroy(redeffect,1.2f);
 						count++;
 						Destroy(hit.collider.gameObject);
 						Invoke ("scoring",0.5f);
@@ -251,7 +259,7 @@ public class tap : MonoBehaviour {
 			{
 				PlayerPrefs.SetString("Level1Clear","True");
 				PlayerPrefs.Save();
-				// Mission 1 ratings: 24–28 pops give star2, 29–31 star3, 32–35 star4 and 36–39
+				// Mission 1 ratings: 24–28 pops give star2, 29–31 star3, 32–35 star4 and 36–40
 				// star5. The ranges don't overlap, so at most one flag is set.
 				if (count >= 24  && count <= 40) {
 
@@ -267,7 +275,7 @@ public class tap : MonoBehaviour {
 						star4 = true;
 						SimpleGUI.levelcomplete = true;
 					}
-					if (count >= 36 && count < 40) {
+					if (count >= 36 && count <= 40) {
 						star5 = true;
 						SimpleGUI.levelcomplete = true;
 					}
@@ -280,7 +288,7 @@ public class tap : MonoBehaviour {
 			{
 				PlayerPrefs.SetString("Level2Clear","True");
 				PlayerPrefs.Save();
-				// Mission 2 ratings: 39–44 pops give star2, 45–52 star3, 53–57 star4 and 58–64
+				// Mission 2 ratings: 39–44 pops give star2, 45–52 star3, 53–57 star4 and 58–65
 				// star5.
 				if (count >= 39 && count <= 65) {
 					if (count >= 39 && count < 45) {
@@ -295,7 +303,7 @@ public class tap : MonoBehaviour {
 						star4 = true;
 						SimpleGUI.levelcomplete = true;
 					}
-					if (count >= 58 && count <65) {
+					if (count >= 58 && count <=65) {
 						star5 = true;
 						SimpleGUI.levelcomplete = true;
 					}
@@ -308,7 +316,7 @@ public class tap : MonoBehaviour {
 			{
 				PlayerPrefs.SetString("Level3Clear","True");
 				PlayerPrefs.Save();
-				// Mission 3 ratings: 48–55 pops give star2, 56–63 star3, 64–71 star4 and 72–80
+				// Mission 3 ratings: 48–55 pops give star2, 56–63 star3, 64–71 star4 and 72–81
 				// star5. This mission raises finallevelclear instead of levelcomplete.
 				if (count >= 48 && count <= 81) {
 					if (count >= 48 && count < 56) {
@@ -323,7 +331,7 @@ public class tap : MonoBehaviour {
 						star4 = true;
 						SimpleGUI.finallevelclear = true;
 					}
-					if (count >= 72 && count <81) {
+					if (count >= 72 && count <=81) {
 						star5 = true;
 						SimpleGUI.finallevelclear = true;
 					}
