@@ -441,7 +441,7 @@ public class SimpleGUI : MonoBehaviour
 				// in Start, which keeps repeated OnGUI passes from spawning copies.
 				if(scoretype)
 				{
-					score = Instantiate(scoreprefab, transform.position, transform.rotation) as GameObject;
+					score = Instantiate(scoreprefab, transform.position, transform.rotation);
 					scoretype = false;
 				}
 			}
@@ -488,7 +488,7 @@ public class SimpleGUI : MonoBehaviour
 					GUI.DrawTexture(new Rect (Screen.width * 0.66f, Screen.height * 0.49f, Screen.width*0.05f, Screen.width * 0.05f*40f/39f),staractive);
 				}
 				if(scoretype){
-					score = Instantiate(scoreprefab, transform.position, transform.rotation) as GameObject;
+					score = Instantiate(scoreprefab, transform.position, transform.rotation);
 					scoretype = false;
 				}
 				if(levelreload){
@@ -585,7 +585,7 @@ public class SimpleGUI : MonoBehaviour
 				
 				if(scoretype)
 				{
-					score = Instantiate(scoreprefab, transform.position, transform.rotation) as GameObject;
+					score = Instantiate(scoreprefab, transform.position, transform.rotation);
 					scoretype = false;
 				}
 			}
@@ -670,7 +670,7 @@ public class SimpleGUI : MonoBehaviour
 				}
 				if(scoretype)
 				{
-					score = Instantiate(scoreprefab, transform.position, transform.rotation) as GameObject;
+					score = Instantiate(scoreprefab, transform.position, transform.rotation);
 					scoretype = false;
 				}
 				if(autoreload){
@@ -789,7 +789,7 @@ public class SimpleGUI : MonoBehaviour
 				}
 				if(scoretype)
 				{
-					score = Instantiate(scoreprefab, transform.position, transform.rotation) as GameObject;
+					score = Instantiate(scoreprefab, transform.position, transform.rotation);
 					scoretype = false;
 
 				}
@@ -877,7 +877,7 @@ public class SimpleGUI : MonoBehaviour
 				}
 				if(scoretype)
 				{
-					score = Instantiate(scoreprefab, transform.position, transform.rotation) as GameObject;
+					score = Instantiate(scoreprefab, transform.position, transform.rotation);
 					scoretype = false;
 				}
 				if(nextlevelreload){

@@ -90,7 +90,7 @@ public class tap : MonoBehaviour {
 					{
 						GetComponent<AudioSource>().PlayOneShot(ballonpop3,15.0f);
 					}
-					blueeffect = (GameObject)Instantiate (prefebblue,hit.point,transform.rotation);
+					blueeffect = Instantiate (prefebblue,hit.point,transform.rotation);
 					Destroy(blueeffect,1.2f);
 					// count rises at once, but the score follows 0.5 s later through scoring, so
 					// the two can briefly disagree.
@@ -104,7 +104,7 @@ public class tap : MonoBehaviour {
 					{
 						GetComponent<AudioSource>().PlayOneShot(ballonpop2,15.0f);
 					}
-					whiteeffect = (GameObject)Instantiate (prefebwhite,hit.point,transform.rotation);
+					whiteeffect = Instantiate (prefebwhite,hit.point,transform.rotation);
 					Destroy(whiteeffect,1.2f);
 					count++;
 					Destroy(hit.collider.gameObject);
@@ -116,7 +116,7 @@ public class tap : MonoBehaviour {
 					{
 						GetComponent<AudioSource>().PlayOneShot(ballonpop3,15.0f);
 					}
-					yelloweffect = (GameObject)Instantiate (prefebyellow,hit.point,transform.rotation);
+					yelloweffect = Instantiate (prefebyellow,hit.point,transform.rotation);
 					Destroy(yelloweffect,1.2f);
 					count++;
 					Destroy(hit.collider.gameObject);
@@ -128,7 +128,7 @@ public class tap : MonoBehaviour {
 					{
 						GetComponent<AudioSource>().PlayOneShot(ballonpop1,15.0f);
 					}
-					greeneffect = (GameObject)Instantiate (prefebgreen,hit.point,transform.rotation);
+					greeneffect = Instantiate (prefebgreen,hit.point,transform.rotation);
 					Destroy(greeneffect,1.2f);
 					count++;
 					Destroy(hit.collider.gameObject);
@@ -153,7 +153,7 @@ public class tap : MonoBehaviour {
 					{
 						GetComponent<AudioSource>().PlayOneShot(ballonpop3,15.0f);
 					}
-					redeffect = (GameObject)Instantiate (prefebred,hit.point,transform.rotation);
+					redeffect = Instantiate (prefebred,hit.point,transform.rotation);
 					Destroy(redeffect,1.2f);
 					count++;
 					Destroy(hit.collider.gameObject);
@@ -178,7 +178,7 @@ public class tap : MonoBehaviour {
 							{
 								GetComponent<AudioSource>().PlayOneShot(ballonpop3,15.0f);
 							}
-							blueeffect = (GameObject)Instantiate (prefebblue,hit.point,transform.rotation);
+							blueeffect = Instantiate (prefebblue,hit.point,transform.rotation);
 							Destroy(blueeffect,1.2f);
 							count++;
 							Destroy(hit.collider.gameObject);
@@ -190,7 +190,7 @@ public class tap : MonoBehaviour {
 							{
 								GetComponent<AudioSource>().PlayOneShot(ballonpop2,15.0f);
 							}
-							whiteeffect = (GameObject)Instantiate (prefebwhite,hit.point,transform.rotation);
+							whiteeffect = Instantiate (prefebwhite,hit.point,transform.rotation);
 							Destroy(whiteeffect,1.2f);
 							count++;
 							Destroy(hit.collider.gameObject);
@@ -202,7 +202,7 @@ public class tap : MonoBehaviour {
 							{
 								GetComponent<AudioSource>().PlayOneShot(ballonpop3,15.0f);
 							}
-							yelloweffect = (GameObject)Instantiate (prefebyellow,hit.point,transform.rotation);
+							yelloweffect = Instantiate (prefebyellow,hit.point,transform.rotation);
 							Destroy(yelloweffect,1.2f);
 							count++;
 							Destroy(hit.collider.gameObject);
@@ -214,7 +214,7 @@ public class tap : MonoBehaviour {
 							{
 								GetComponent<AudioSource>().PlayOneShot(ballonpop1,15.0f);
 							}
-							greeneffect = (GameObject)Instantiate (prefebgreen,hit.point,transform.rotation);
+							greeneffect = Instantiate (prefebgreen,hit.point,transform.rotation);
 							Destroy(greeneffect,1.2f);
 							count++;
 							Destroy(hit.collider.gameObject);
@@ -238,7 +238,7 @@ public class tap : MonoBehaviour {
 						{
 							GetComponent<AudioSource>().PlayOneShot(ballonpop1,15.0f);
 						}
-						redeffect = (GameObject)Instantiate (prefebred,hit.point,transform.rotation);
+						redeffect = Instantiate (prefebred,hit.point,transform.rotation);
 						Destroy(redeffect,1.2f);
 						count++;
 						Destroy(hit.collider.gameObject);
