@@ -115,8 +115,8 @@ public class SimpleGUI : MonoBehaviour
 		smallmenuRectforgameover = new Rect( Screen.width * 0.55f , Screen.height * 0.58f , Screen.width*0.1f , Screen.width*0.1f*152f/152f );
 		bigmenuRectforgameover = new Rect( Screen.width * 0.55f - (Screen.width*0.01f) , Screen.height * 0.58f - (Screen.width*0.01f) , Screen.width*0.12f , Screen.width*0.12f*152f/152f );
 		IsPause = false;
-		// -1 is SleepTimeout.NeverSleep, which keeps the screen on during play.
-		Screen.sleepTimeout = -1;
+		// Keeps the screen on during play.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		// The sound setting is stored as the strings "True" or "False". Any other value runs
 		// neither branch and leaves the audio as it is.

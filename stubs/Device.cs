@@ -1,6 +1,6 @@
 // Stand-in for the device side of Unity that the scripts call: Input, Touch, KeyCode, Screen,
-// SystemInfo, Handheld and PlayerPrefs (kept in a file). The example plays the device through the
-// Press, Touch, Click, axis and tilt members. Not Unity.
+// SleepTimeout, SystemInfo, Handheld and PlayerPrefs (kept in a file). The example plays the
+// device through the Press, Touch, Click, axis and tilt members. Not Unity.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -80,6 +80,11 @@ namespace UnityEngine
 		public static int height = 720;
 		public static int sleepTimeout;
 		public static bool lockCursor;
+	}
+
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
 	}
 
 	public static class SystemInfo
