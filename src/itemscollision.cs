@@ -88,7 +88,7 @@ public class itemscollision : MonoBehaviour {
 		itemscollision.currentHealth	= 102;
 		
 		
-		MAX_HEALTH=1000;
+		MAX_HEALTH=INITIAL_HEALTH;
 	
 	}
 	
@@ -166,7 +166,7 @@ public class itemscollision : MonoBehaviour {
 				MAX_HEALTH+= 35;
 			
 			else
-				MAX_HEALTH=1000;
+				MAX_HEALTH=INITIAL_HEALTH;
 		}
 		
 		if(other.gameObject.tag=="Avoid")
@@ -225,12 +225,12 @@ public class itemscollision : MonoBehaviour {
 		// Width is health/1000 of the frame, divided by 1.23. At health 500 with width 361: 0.5 ×
 		// 361 / 1.23 ≈ 146.7.
 		if(MAX_HEALTH==itemscollision.INITIAL_HEALTH)
-			newBarWidth=MAX_HEALTH/1000 * btnHealthWidth/1.23f;
+			newBarWidth=MAX_HEALTH/INITIAL_HEALTH * btnHealthWidth/1.23f;
 		
 		else
 		{
 		currentHealth=MAX_HEALTH;
-		newBarWidth = MAX_HEALTH/1000 * btnHealthWidth/1.23f;
+		newBarWidth = MAX_HEALTH/INITIAL_HEALTH * btnHealthWidth/1.23f;
 		}
 
 		 
