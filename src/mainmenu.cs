@@ -61,10 +61,10 @@ public class mainmenu : MonoBehaviour {
 	public Texture Back;
 	public Texture Next;
 	private Rect BigSingleview;
-	private Rect SamllSingleview;
+	private Rect SmallSingleview;
 	private Rect Single;
 	private Rect BigDoubleview;
-	private Rect SamllDoubleview;
+	private Rect SmallDoubleview;
 	private Rect Double;
 
 	public Texture2D emptyProgressBar; // Set this in inspector.
@@ -150,10 +150,10 @@ public class mainmenu : MonoBehaviour {
 
 		// 241/277 keeps the aspect ratio of the mode-select art; on a 1000 px screen the small
 		// rect is 250 × about 217 px.
-		SamllDoubleview = new Rect (Screen.width * 0.56f, Screen.height * 0.15f,Screen.width * 0.25f, Screen.width * 0.25f * 241/ 277);
+		SmallDoubleview = new Rect (Screen.width * 0.56f, Screen.height * 0.15f,Screen.width * 0.25f, Screen.width * 0.25f * 241/ 277);
 		BigDoubleview = new Rect (Screen.width * 0.56f- Screen.width *0.005f, Screen.height * 0.15f -Screen.width *0.005f,Screen.width * 0.26f, Screen.width * 0.26f * 241 / 277);
 
-		SamllSingleview = new Rect (Screen.width * 0.21f, Screen.height * 0.15f,Screen.width * 0.25f, Screen.width * 0.25f * 241/ 277);
+		SmallSingleview = new Rect (Screen.width * 0.21f, Screen.height * 0.15f,Screen.width * 0.25f, Screen.width * 0.25f * 241/ 277);
 		BigSingleview = new Rect (Screen.width * 0.21f- Screen.width *0.005f, Screen.height * 0.15f -Screen.width *0.005f,Screen.width * 0.26f, Screen.width * 0.26f * 241 / 277);
 	
 		//levels
@@ -305,15 +305,15 @@ public class mainmenu : MonoBehaviour {
 			playRect = bigPlayRect;
 		}
 		
-		Single = SamllSingleview;
-		if (SamllSingleview.Contains(Event.current.mousePosition))
+		Single = SmallSingleview;
+		if (SmallSingleview.Contains(Event.current.mousePosition))
 		{
 			Single = BigSingleview;
 		}
 		
 		
-		Double = SamllDoubleview;
-		if (SamllDoubleview.Contains(Event.current.mousePosition))
+		Double = SmallDoubleview;
+		if (SmallDoubleview.Contains(Event.current.mousePosition))
 		{
 			Double = BigDoubleview;
 		}
