@@ -24,7 +24,7 @@ public class LevelTests
 		return PlayerLoop.drawn.Count(d => d.StartsWith("texture staractive"));
 	}
 
-	// L1: DualMode picks the rig, Mission the pack.
+	// DualMode picks the rig, Mission the pack.
 	[Fact]
 	public void PreferencesTurnOnTheRigAndPack()
 	{
@@ -36,7 +36,7 @@ public class LevelTests
 		Assert.True(Active("Level3pack") && !Active("Level1pack") && !Active("Level2pack"));
 	}
 
-	// L2: music and volume follow SoundOn, through a pause too; a crowd trigger loops its clip.
+	// Music and volume follow SoundOn, through a pause too; a crowd trigger loops its clip.
 	[Fact]
 	public void MusicAndCrowdFollowSoundOn()
 	{
@@ -61,7 +61,7 @@ public class LevelTests
 		Assert.Null(Game.Get("wagen  1").GetComponent<AudioSource>().clip);
 	}
 
-	// L3: a touch pops a balloon: count at once, score 0.5 s later, its effect and pop sound.
+	// A touch pops a balloon: count at once, score 0.5 s later, its effect and pop sound.
 	[Fact]
 	public void TouchPopsABalloon()
 	{
@@ -95,7 +95,7 @@ public class LevelTests
 		Assert.True(SimpleGUI.death);
 	}
 
-	// L4: in dual mode whatever lies on Camera1's centre line within 50 units pops.
+	// In dual mode whatever lies on Camera1's centre line within 50 units pops.
 	[Fact]
 	public void DualModePopsTheCentreLine()
 	{
@@ -106,7 +106,7 @@ public class LevelTests
 		Assert.Equal(1, tap.count);
 	}
 
-	// L5: the HUD shows pops and score against the mission's target; hidden while paused.
+	// The HUD shows pops and score against the mission's target; hidden while paused.
 	[Fact]
 	public void HudShowsTheTarget()
 	{
@@ -122,7 +122,7 @@ public class LevelTests
 		Assert.Equal(2, PlayerLoop.drawn.Count(d => d.StartsWith("texture crossaim")));
 	}
 
-	// L6: the finish stops the train, stores the clear and rates the run.
+	// The finish stops the train, stores the clear and rates the run.
 	[Fact]
 	public void FinishRatesTheRun()
 	{
@@ -155,7 +155,7 @@ public class LevelTests
 		}
 	}
 
-	// L7: pause stops play and offers a tip; Resume, Restart and Menu leave it.
+	// Pause stops play and offers a tip; Resume, Restart and Menu leave it.
 	[Fact]
 	public void PauseFreezesAndResumes()
 	{
@@ -182,7 +182,7 @@ public class LevelTests
 		Assert.True(Game.Drawn("button style14"));
 	}
 
-	// L8: game over shows the results in single mode; dual mode reloads by itself.
+	// Game over shows the results in single mode; dual mode reloads by itself.
 	[Fact]
 	public void GameOverShowsResultsOrReloads()
 	{
@@ -204,7 +204,7 @@ public class LevelTests
 		Assert.False(SimpleGUI.death);
 	}
 
-	// L9: single mode offers Next, which stores the next mission; dual mode advances by itself.
+	// Single mode offers Next, which stores the next mission; dual mode advances by itself.
 	[Fact]
 	public void LevelCompleteLeadsToTheNextMission()
 	{
@@ -234,7 +234,7 @@ public class LevelTests
 		Assert.Equal(3, PlayerPrefs.GetInt("Mission"));
 	}
 
-	// L10: the final clear offers Restart and Menu with the stars; dual mode reloads by itself.
+	// The final clear offers Restart and Menu with the stars; dual mode reloads by itself.
 	[Fact]
 	public void FinalClearOffersRestartAndMenu()
 	{
@@ -254,7 +254,7 @@ public class LevelTests
 		Assert.Equal(3, PlayerPrefs.GetInt("Mission"));
 	}
 
-	// L11: pops one a frame, then points in steps of 50, then the stars the run earned.
+	// Pops one a frame, then points in steps of 50, then the stars the run earned.
 	[Fact]
 	public void ResultsCountUpThenLightTheEarnedStars()
 	{
@@ -272,7 +272,7 @@ public class LevelTests
 		Assert.False(scorecounter.second || scorecounter.fourth || scorecounter.fifth);
 	}
 
-	// L12: the health bar, the pickups' points, health up to 1000, Avoid's toll, the item sets.
+	// The health bar, the pickups' points, health up to 1000, Avoid's toll, the item sets.
 	[Fact]
 	public void PickupsHealthAndItemSets()
 	{
@@ -313,7 +313,7 @@ public class LevelTests
 		Assert.True(Active("item2") && !Active("item1"));
 	}
 
-	// L13: the keyboard axis in the editor, the tilt on a device, each with its dead zone, stopping
+	// The keyboard axis in the editor, the tilt on a device, each with its dead zone, stopping
 	// at rightRange (-0.56) and LeftRange (0.57) within one step.
 	[Fact]
 	public void SteeringStopsAtTheRanges()
@@ -333,7 +333,7 @@ public class LevelTests
 		}
 	}
 
-	// L14: a balloon with move rises always; one with balloonmovement once the wagon hits it.
+	// A balloon with move rises always; one with balloonmovement once the wagon hits it.
 	[Fact]
 	public void BalloonsRise()
 	{
@@ -348,7 +348,7 @@ public class LevelTests
 		Assert.Equal(rowFrom + 2.5f, row.position.y, 2);
 	}
 
-	// L15: the balloon that rises into an Avoid obstacle turns into the black effect.
+	// The balloon that rises into an Avoid obstacle turns into the black effect.
 	[Fact]
 	public void ObstaclePopsTheBalloonUnderIt()
 	{
@@ -360,7 +360,7 @@ public class LevelTests
 		Assert.InRange(GameObject.Find("black effect(Clone)").transform.position.y, 2.9f, 3.1f);
 	}
 
-	// L16: the level's Restart button loads the menu.
+	// The level's Restart button loads the menu.
 	[Fact]
 	public void RestartButtonLoadsTheMenu()
 	{
@@ -369,7 +369,7 @@ public class LevelTests
 		Assert.Equal(0, Application.loadedLevel);
 	}
 
-	// L17: the camera with doEffect draws wireframe, the others solid.
+	// The camera with doEffect draws wireframe, the others solid.
 	[Fact]
 	public void OnlyTheWireframeCameraDrawsWireframe()
 	{
@@ -378,7 +378,7 @@ public class LevelTests
 		Assert.Contains("Main Camera solid", PlayerLoop.renders);
 	}
 
-	// L18: quadratic drag against the body's velocity, once a physics step, none while paused.
+	// Quadratic drag against the body's velocity, once a physics step, none while paused.
 	[Fact]
 	public void DragOpposesTheVelocity()
 	{
@@ -391,7 +391,7 @@ public class LevelTests
 		Assert.Equal(10f - 3 * step, body.velocity.z, 3);
 	}
 
-	// L19: the compression difference times the coefficient goes to the wheels, opposite signs.
+	// The compression difference times the coefficient goes to the wheels, opposite signs.
 	[Fact]
 	public void AntiRollBarSharesTheCompressionDifference()
 	{

@@ -9,7 +9,7 @@ public class MenuTests
 		return Game.Get("mainmenu").GetComponent<mainmenu>();
 	}
 
-	// M1: SoundOn stored on start, the sound button flips it and the music, the volume follows it,
+	// SoundOn stored on start, the sound button flips it and the music, the volume follows it,
 	// the play button pulses.
 	[Fact]
 	public void SoundButtonFlipsSoundAndPlayPulses()
@@ -42,7 +42,7 @@ public class MenuTests
 		}
 	}
 
-	// M2: Escape unwinds one layer a press; on the title it toggles the quit dialog.
+	// Escape unwinds one layer a press; on the title it toggles the quit dialog.
 	[Fact]
 	public void BackKeyUnwindsTheLayersAndQuits()
 	{
@@ -64,7 +64,7 @@ public class MenuTests
 		Assert.True(PlayerLoop.quit);
 	}
 
-	// M3: the mode choice is stored and ticked; without a gyroscope dual shows the notice.
+	// The mode choice is stored and ticked; without a gyroscope dual shows the notice.
 	[Fact]
 	public void ModeSelectStoresTheChoice()
 	{
@@ -107,7 +107,7 @@ public class MenuTests
 		Assert.True(Menu().single);
 	}
 
-	// M4: a level button stores the mission, shows its loading art and loads Level1.
+	// A level button stores the mission, shows its loading art and loads Level1.
 	[Fact]
 	public void LevelButtonLoadsTheLevel()
 	{
@@ -145,7 +145,7 @@ public class MenuTests
 		Assert.True(Game.Drawn("texture level3"));
 	}
 
-	// M5: one interstitial per app session from mode select; HideBanner becomes one banner hide.
+	// One interstitial per app session from mode select; HideBanner becomes one banner hide.
 	[Fact]
 	public void ModeSelectRequestsOneInterstitialPerSession()
 	{
